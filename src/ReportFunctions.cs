@@ -1,16 +1,7 @@
-using VellaNo.Business.Helpers;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using static VellaNo.Global.Generics.GenericExtensions.DateTimeExtensions;
-using VellaNo.Entities;
 using System.Data.SqlClient;
-using VellaNo.Resources;
-using VellaNo.Business.Methods;
-using VellaNo.Business.Enums;
 using VellaNo.Business;
-using VellaNo.Controls.Windows.Views;
-using static VellaNo.Global.Globals.AccessLevels;
 
 namespace VellaNo.Presentation.Windows.Reports
 {

@@ -957,7 +957,7 @@ namespace VellaNo.Presentation.Windows.Reports
             this.label2.Text = "Description";
 
             // tlpanAllControls
-            this.tlpanAllControls.AutoSize = true;
+            this.tlpanAllControls.AutoSize = false;
             this.tlpanAllControls.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.tlpanAllControls.ColumnCount = 3;
             this.tlpanAllControls.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 33.33333F));
