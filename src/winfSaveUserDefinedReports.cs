@@ -563,6 +563,7 @@ namespace VellaNo.Presentation.Windows.Reports
             try
             {
                 // Check if the file name already exists and overwrite if exists.
+                Directory.CreateDirectory(CommonParams.UserDefinedDocumentsPath);
                 Directory.SetCurrentDirectory(CommonParams.UserDefinedDocumentsPath);
                 if (File.Exists(CommonParams.UserDefinedDocumentsPath + this.txtReportFileName.Text + this.lblExtension.Text))
                 {
