@@ -394,7 +394,7 @@ namespace VellaNo.Presentation.Windows.Reports
                             DeletedIds = DeletedIds + ", " + childNode.ExtendedProperties["UserReportMasterListId"].ToString();
                         }
 
-                        DataRow[] dr = dtCustomizeReport.Select("UserReportMasterListId=" + childNode.ExtendedProperties["UserReportMasterListId"].ToString());
+                        DataRow[] dr = dtCustomizeReport.Select("UniqueId=" + childNode.ExtendedProperties["UniqueId"].ToString());
 
                         if (dr.Length != 0)
                         {
@@ -418,8 +418,8 @@ namespace VellaNo.Presentation.Windows.Reports
         }
 
         /// <summary>
-        /// Walks a subtree depth-first. Each node's id is appended to DeletedIds and its first
-        /// matching working row is removed.
+        /// Walks a subtree depth-first. Each node's id is appended to DeletedIds and its working
+        /// row, found by UniqueId, is removed.
         /// </summary>
         private void CheckInChildNodes(CMTreeNode treeNode)
         {
@@ -436,7 +436,7 @@ namespace VellaNo.Presentation.Windows.Reports
                         DeletedIds = DeletedIds + ", " + node.ExtendedProperties["UserReportMasterListId"].ToString();
                     }
 
-                    DataRow[] dr = dtCustomizeReport.Select("UserReportMasterListId=" + node.ExtendedProperties["UserReportMasterListId"].ToString());
+                    DataRow[] dr = dtCustomizeReport.Select("UniqueId=" + node.ExtendedProperties["UniqueId"].ToString());
                     if (dr.Length != 0)
                     {
                         dtCustomizeReport.Rows.Remove(dr[0]);
@@ -524,7 +524,7 @@ namespace VellaNo.Presentation.Windows.Reports
 
                     DataRow workingRow = dtCustomizeReport.NewRow();
                     workingRow["UserReportMasterListId"] = 0;
-                    workingRow["ParentUserReportMasterListId"] = 0;
+                    workingRow["ParentUserReportMasterListId"] = ((CMTreeNode)tvwCustomizeMenus.SelectedNode).ExtendedProperties["UserReportMasterListId"];
                     workingRow["MenuCaption"] = "New node 1";
                     workingRow["IsReport"] = 0;
                     workingRow["MenuIndex"] = tvwCustomizeMenus.SelectedNode.Nodes.Count + 1;
@@ -995,6 +995,7 @@ namespace VellaNo.Presentation.Windows.Reports
                         else
                         {
                             d[0]["MenuCaption"] = e.Label;
+                            ApplyCustomizeMenu = false;
                         }
                     }
                 }
@@ -1062,9 +1063,9 @@ namespace VellaNo.Presentation.Windows.Reports
 
                     if (parent != null)
                     {
-                        tvwCustomizeMenus.SelectedNode.Remove();
-
                         int index = selectedNode.Index - 1;
+
+                        tvwCustomizeMenus.SelectedNode.Remove();
 
                         if (index < 0)
                             index = parent.Nodes.Count;
@@ -1090,6 +1091,7 @@ namespace VellaNo.Presentation.Windows.Reports
                             if (dr.Length != 0)
                             {
                                 dr[0]["MenuIndex"] = tempIndex;
+                                dr[0]["ChildMenuIndex"] = tempIndex;
 
                                 nodes.ExtendedProperties["MenuIndex"] = tempIndex;
                                 // ChildMenuIndex is kept equal to the position so that later
@@ -1125,9 +1127,9 @@ namespace VellaNo.Presentation.Windows.Reports
 
                     if (parent != null)
                     {
-                        tvwCustomizeMenus.SelectedNode.Remove();
-
                         int index = selectedNode.Index + 1;
+
+                        tvwCustomizeMenus.SelectedNode.Remove();
 
                         if (index > parent.Nodes.Count)
                             index = 0;
@@ -1150,6 +1152,7 @@ namespace VellaNo.Presentation.Windows.Reports
                             if (dr.Length != 0)
                             {
                                 dr[0]["MenuIndex"] = tempIndex;
+                                dr[0]["ChildMenuIndex"] = tempIndex;
 
                                 nodes.ExtendedProperties["MenuIndex"] = tempIndex;
                                 nodes.ExtendedProperties["ChildMenuIndex"] = tempIndex;

@@ -54,7 +54,7 @@ namespace VellaNo.Reports.Tests
         public void OpensWithTheMenusTheUsersAndTheExtension()
         {
             this.Open();
-            Assert.Equal(new[] { "ACTION", "Sales", "Sales\\Monthly" }, this.Menus.Nodes.Cast<TreeNode>().SelectMany(Flatten).Select(n => n.FullPath));
+            Assert.Equal(new[] { "ACTION", "Sales", "Sales\\Monthly" }, this.Menus.Nodes.Cast<TreeNode>().SelectMany(Dialogs.Flatten).Select(n => n.FullPath));
             TreeNode department = this.Users.Nodes.Cast<TreeNode>().Single(n => n.Text == "Sales staff");
             Assert.Equal(this.salesDepartmentId, department.Tag);
             Assert.Equal(new object[] { this.annaId, this.benId }, department.Nodes.Cast<TreeNode>().Select(n => n.Tag));
@@ -222,11 +222,6 @@ namespace VellaNo.Reports.Tests
         private static void Click(Control control, string method, EventArgs e)
         {
             control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
-
-        private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNode node)
-        {
-            return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Flatten));
         }
 
         private void Open(string path = null)
