@@ -104,6 +104,25 @@ namespace VellaNo.Business.Logic
             }
         }
 
+        /// <summary>
+        /// Reads the rows that the query selects, with one parameter.
+        /// </summary>
+        /// <param name="sql">The query.</param>
+        /// <param name="parameterName">The name of its parameter.</param>
+        /// <param name="value">The value of its parameter.</param>
+        /// <returns>The rows.</returns>
+        internal static DataTable Get(string sql, string parameterName, object value)
+        {
+            return Run(command =>
+            {
+                command.CommandText = sql;
+                command.Parameters.AddWithValue(parameterName, value);
+                DataTable table = new DataTable();
+                new NpgsqlDataAdapter(command).Fill(table);
+                return table;
+            });
+        }
+
         private static NpgsqlConnection Open()
         {
             NpgsqlConnection connection = new NpgsqlConnection(CommonParams.ConnectionString);

@@ -1,7 +1,6 @@
 namespace VellaNo.Business.Logic
 {
     using System.Data;
-    using Npgsql;
 
     /// <summary>
     /// The departments and their users.
@@ -16,17 +15,13 @@ namespace VellaNo.Business.Logic
         /// <returns>The rows.</returns>
         public static DataTable Get(decimal userMasterId)
         {
-            return BLLDatabaseFunctions.Run(command =>
-            {
-                command.CommandText = "SELECT \"DepartmentMasterId\", 0::numeric(18,0) AS \"UserMasterId\", \"DepartmentName\" AS \"UserName\", 'D' AS \"UserOrDepartment\" " +
-                    "FROM \"DepartmentMaster\" UNION ALL " +
-                    "SELECT \"DepartmentMasterId\", \"UserMasterId\", \"UserName\", 'U' FROM \"UserMaster\" WHERE @UserMasterId = 0 OR \"UserMasterId\" = @UserMasterId " +
-                    "ORDER BY 4, 3";
-                command.Parameters.AddWithValue("UserMasterId", userMasterId);
-                DataTable table = new DataTable();
-                new NpgsqlDataAdapter(command).Fill(table);
-                return table;
-            });
+            return BLLDatabaseFunctions.Get(
+                "SELECT \"DepartmentMasterId\", 0::numeric(18,0) AS \"UserMasterId\", \"DepartmentName\" AS \"UserName\", 'D' AS \"UserOrDepartment\" " +
+                "FROM \"DepartmentMaster\" UNION ALL " +
+                "SELECT \"DepartmentMasterId\", \"UserMasterId\", \"UserName\", 'U' FROM \"UserMaster\" WHERE @UserMasterId = 0 OR \"UserMasterId\" = @UserMasterId " +
+                "ORDER BY 4, 3",
+                "UserMasterId",
+                userMasterId);
         }
     }
 }

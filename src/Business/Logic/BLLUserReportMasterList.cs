@@ -20,16 +20,12 @@ namespace VellaNo.Business.Logic
         /// <returns>The rows.</returns>
         public static DataTable Get(bool menusOnly)
         {
-            return BLLDatabaseFunctions.Run(command =>
-            {
-                command.CommandText = "SELECT \"UserReportMasterListId\", \"ParentUserReportMasterListId\", \"MenuCaption\", \"UserReportFileName\", \"IsReport\", " +
-                    "\"DetailDescription\", \"MenuIndex\", \"UserMasterId\" FROM \"UserReportMasterList\" WHERE NOT (@MenusOnly AND \"IsReport\") " +
-                    "ORDER BY \"MenuIndex\", \"UserReportMasterListId\"";
-                command.Parameters.AddWithValue("MenusOnly", menusOnly);
-                DataTable table = new DataTable();
-                new NpgsqlDataAdapter(command).Fill(table);
-                return table;
-            });
+            return BLLDatabaseFunctions.Get(
+                "SELECT \"UserReportMasterListId\", \"ParentUserReportMasterListId\", \"MenuCaption\", \"UserReportFileName\", \"IsReport\", " +
+                "\"DetailDescription\", \"MenuIndex\", \"UserMasterId\" FROM \"UserReportMasterList\" WHERE NOT (@MenusOnly AND \"IsReport\") " +
+                "ORDER BY \"MenuIndex\", \"UserReportMasterListId\"",
+                "MenusOnly",
+                menusOnly);
         }
 
         /// <summary>
