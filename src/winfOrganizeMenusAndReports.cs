@@ -816,13 +816,16 @@ namespace VellaNo.Presentation.Windows.Reports
         }
 
         /// <summary>
-        /// Saves the menu tree without closing the window. The tree is then rebuilt from a fresh
-        /// load so that new menus get their database ids.
+        /// Saves the menu tree without closing the window; nothing is written when validation fails.
+        /// The tree is then rebuilt from a fresh load so that new menus get their database ids.
         /// </summary>
         private void btnApply_Click(object sender, EventArgs e)
         {
             try
             {
+                if (!CommonValidations())
+                    return;
+
                 if (!string.IsNullOrEmpty(DeletedIds))
                 {
                     BLLUserReportMasterList.Delete(DeletedIds);

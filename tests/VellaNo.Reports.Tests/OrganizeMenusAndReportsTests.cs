@@ -190,13 +190,15 @@ namespace VellaNo.Reports.Tests
         }
 
         [Fact]
-        public void OkRefusesTwoMenusOfOneCaptionUnderOneParent()
+        public void OkAndApplyRefuseTwoMenusOfOneCaptionUnderOneParent()
         {
             this.Customize();
             this.Select("tvwCustomizeMenus", "Monthly");
             this.Rename("Weekly");
 
-            Assert.Equal(new[] { "The menu name 'Weekly' is used more than once under the same menu." }, this.Messages("btnOK"));
+            string[] refused = { "The menu name 'Weekly' is used more than once under the same menu." };
+            Assert.Equal(refused, this.Messages("btnApply"));
+            Assert.Equal(refused, this.Messages("btnOK"));
             Assert.False(this.dialog.IsDisposed);
             Assert.Contains("Sales/Monthly 1", TestDatabase.Tree());
         }
