@@ -95,6 +95,8 @@ namespace VellaNo.Presentation.Windows.Reports
         {
             try
             {
+                // Comes first, so that the window has its controls even when the load below fails.
+                InitializeComponent();
 
                 // Passes false to Get; what that flag selects is decided by the business layer.
                 DataTable dt = BLLUserReportMasterList.Get(false);
@@ -127,10 +129,6 @@ namespace VellaNo.Presentation.Windows.Reports
                 // copied with ItemArray line up column for column.
                 dtCustomizeReport = dtReports.Clone();
                 dtManageReport = dtReports.Clone();
-
-                // Must come after the tables are set up and before the loop below, which adds
-                // nodes to tree views created here.
-                InitializeComponent();
 
                 #region Custmize Report datatable assigning
 

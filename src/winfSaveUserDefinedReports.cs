@@ -42,6 +42,9 @@ namespace VellaNo.Presentation.Windows.Reports
         {
             try
             {
+                // Comes first, so that the window has its controls even when the load below fails.
+                this.InitializeComponent();
+
                 DataTable dtReports = BLLUserReportMasterList.Get(false);
 
                 // Root menus have parent id 0 and IsReport false. When no row matches,
@@ -75,7 +78,6 @@ namespace VellaNo.Presentation.Windows.Reports
                 this.dtAllReports = dtReports;
                 this.rptCurrentReport = saveReport;
                 this.strReportFilename = reportFilename;
-                this.InitializeComponent();
 
                 // If no menus are initialized.
                 if (this.dtAllReports.Rows.Count == 0)
