@@ -313,6 +313,7 @@ namespace VellaNo.Presentation.Windows.Reports
                             }
 
                             // Save the user settings.
+                            this.dtUserRights.Rows.Clear();
                             foreach (TreeNode treeNode in this.tvUserRights.Nodes)
                             {
                                 if (treeNode.Checked)
@@ -324,9 +325,6 @@ namespace VellaNo.Presentation.Windows.Reports
                                 }
                             }
 
-                            // dtUserRights is never cleared. If a save is attempted again after a
-                            // failure in the same dialog, rows from the earlier attempt are copied
-                            // as well.
                             BLLDatabaseFunctions.SqlBulkCopy(GlobalRepository.DatabaseSqlTableName.UserReportListRights, this.dtUserRights);
 
                             BLLDatabaseFunctions.CommitTransaction();
