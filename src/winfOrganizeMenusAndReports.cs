@@ -108,7 +108,7 @@ namespace VellaNo.Presentation.Windows.Reports
 
                 // CopyToDataTable throws on an empty sequence. When nothing matches, an empty
                 // Clone with the same columns is used instead.
-                if (result.Count() != int.Parse("0"))
+                if (result.Count() != 0)
                     dtParentMenus = result.CopyToDataTable();
                 else
                     dtParentMenus = dt.Clone();
@@ -119,7 +119,7 @@ namespace VellaNo.Presentation.Windows.Reports
                               where m.Field<decimal>("ParentUserReportMasterListId") != 0
                               select m;
 
-                if (result1.Count() != int.Parse("0"))
+                if (result1.Count() != 0)
                     dtChildMenus = result1.CopyToDataTable();
                 else
                     dtChildMenus = dt.Clone();

@@ -53,7 +53,7 @@ namespace VellaNo.Presentation.Windows.Reports
                     .Where(m =>
                     m.Field<decimal>("ParentUserReportMasterListId") == 0 &&
                     m.Field<bool>("IsReport") == false);
-                if (drParent.Count() == int.Parse("0"))
+                if (drParent.Count() == 0)
                 {
                     this.dtParentItems = dtReports.Clone();
                 }
@@ -65,7 +65,7 @@ namespace VellaNo.Presentation.Windows.Reports
                 // out reports again.
                 var drChild = dtReports.AsEnumerable()
                     .Where(m => m.Field<decimal>("ParentUserReportMasterListId") != 0);
-                if (drChild.Count() == int.Parse("0"))
+                if (drChild.Count() == 0)
                 {
                     this.dtChildItems = dtReports.Clone();
                 }
@@ -86,14 +86,14 @@ namespace VellaNo.Presentation.Windows.Reports
 
                     drParent = dtMens.AsEnumerable()
                         .Where(m => m.Field<decimal>("ParentUserReportMasterListId") == 0);
-                    if (drParent.Count() != int.Parse("0"))
+                    if (drParent.Count() != 0)
                     {
                         this.dtParentItems = drParent.CopyToDataTable();
 
                         var drchild = dtMens.AsEnumerable()
                             .Where(c => c.Field<decimal>("ParentUserReportMasterListId") > 0 &&
                                     c.Field<bool>("IsReport") == false);
-                        if (drchild.Count() != int.Parse("0"))
+                        if (drchild.Count() != 0)
                         {
                             this.dtChildItems = drchild.CopyToDataTable();
                         }
@@ -213,7 +213,7 @@ namespace VellaNo.Presentation.Windows.Reports
                     .Where(m =>
                     m.Field<decimal>("ParentUserReportMasterListId") == 0 &&
                     m.Field<bool>("IsReport") == false);
-                if (drParent.Count() == int.Parse("0"))
+                if (drParent.Count() == 0)
                 {
                     this.dtParentItems = this.dtAllReports.Clone();
                 }
@@ -223,7 +223,7 @@ namespace VellaNo.Presentation.Windows.Reports
                 }
 
                 var drChild = this.dtAllReports.AsEnumerable().Where(m => m.Field<decimal>("ParentUserReportMasterListId") != 0);
-                if (drChild.Count() == int.Parse("0"))
+                if (drChild.Count() == 0)
                 {
                     this.dtChildItems = this.dtAllReports.Clone();
                 }
@@ -281,7 +281,7 @@ namespace VellaNo.Presentation.Windows.Reports
                             currentUserReportMasterList.DetailDescription = this.txtDescription.Text;
 
                             // Set the menu index.
-                            currentUserReportMasterList.MenuIndex = Convert.ToInt16(this.lstReports.Items.Count + int.Parse("1"));
+                            currentUserReportMasterList.MenuIndex = Convert.ToInt16(this.lstReports.Items.Count + 1);
 
                             // Save the report.
                             BLLUserReportMasterList.InsertUpdate(
