@@ -987,7 +987,7 @@ namespace VellaNo.Presentation.Windows.Reports
                     // In that case the caption is kept.
                     if (e.Label != null)
                     {
-                        if (e.Label.ToString().ToUpper() == ActionMenus.ACTION.ToString() || e.Label.ToString().ToUpper() == ActionMenus.NEW.ToString() || e.Label.ToString().ToUpper() == ActionMenus.ORGANIZE.ToString() || e.Label.ToString().ToUpper() == ActionMenus.EXIT.ToString())
+                        if (e.Label.ToUpper() == ActionMenus.ACTION.ToString() || e.Label.ToUpper() == ActionMenus.NEW.ToString() || e.Label.ToUpper() == ActionMenus.ORGANIZE.ToString() || e.Label.ToUpper() == ActionMenus.EXIT.ToString())
                         {
                             e.CancelEdit = true;
 
@@ -1357,8 +1357,6 @@ namespace VellaNo.Presentation.Windows.Reports
         {
             try
             {
-                bool b = true;
-
                 var duplicateRecords = from o in dtCustomizeReport.AsEnumerable()
                                        group o by new
                                        {
@@ -1385,7 +1383,7 @@ namespace VellaNo.Presentation.Windows.Reports
                     }
                 }
 
-                return b;
+                return true;
             }
             catch (Exception)
             {

@@ -403,7 +403,7 @@ namespace VellaNo.Presentation.Windows.Reports
             {
                 // A node captioned "Action", compared without regard to case, cannot receive a
                 // report, so Save is disabled for it.
-                if (e.Node.Text.ToString().ToUpper() != "ACTION")
+                if (e.Node.Text.ToUpper() != "ACTION")
                 {
                     this.btnSave.Enabled = true;
 
