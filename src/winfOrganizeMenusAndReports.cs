@@ -1360,22 +1360,22 @@ namespace VellaNo.Presentation.Windows.Reports
                 var duplicateRecords = from o in dtCustomizeReport.AsEnumerable()
                                        group o by new
                                        {
-                                           ItemName = Convert.ToString(o["MenuCaption"]),
+                                           MenuCaption = Convert.ToString(o["MenuCaption"]),
                                            ParentUserReportMasterId = Convert.ToInt32(o["ParentUserReportMasterListId"])
                                        }
                                            into g
                                            select new
                                            {
-                                               MenuCaption = g.Key.ItemName,
+                                               MenuCaption = g.Key.MenuCaption,
                                                ParentUserReportMasterId = g.Key.ParentUserReportMasterId,
-                                               ParentItemMasterCount = g.Count()
+                                               MenuCaptionCount = g.Count()
                                            };
 
                 if (duplicateRecords.Count() > 0)
                 {
                     foreach (var drv in duplicateRecords)
                     {
-                        if (drv.ParentItemMasterCount > 1)
+                        if (drv.MenuCaptionCount > 1)
                         {
                             ShowMessage(ResourceAccessor.GetString("DuplicateNameValidation").Replace("<P1>", drv.MenuCaption), MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return false;
