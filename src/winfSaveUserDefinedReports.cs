@@ -465,9 +465,8 @@ namespace VellaNo.Presentation.Windows.Reports
         {
             try
             {
-                // Character 13 is Enter. Pressing Enter alone does not mark the file name as typed
-                // by the user.
-                if (e.KeyChar != 13)
+                // Pressing Enter alone does not mark the file name as typed by the user.
+                if (e.KeyChar != (char)Keys.Enter)
                 {
                     this.ReportFileNameEnterd = true;
                 }
