@@ -134,7 +134,7 @@ namespace VellaNo.Business.Logic
             command.Parameters.Clear();
             command.CommandText = "UPDATE \"UserReportMasterList\" SET \"MenuCaption\" = COALESCE(@MenuCaption, \"MenuCaption\"), \"MenuIndex\" = @MenuIndex, " +
                 "\"ParentUserReportMasterListId\" = @Parent WHERE \"UserReportMasterListId\" = @Id";
-            command.Parameters.AddWithValue("MenuCaption", NpgsqlTypes.NpgsqlDbType.Varchar, (object)caption ?? DBNull.Value);
+            command.Parameters.AddWithValue("MenuCaption", NpgsqlTypes.NpgsqlDbType.Varchar, caption ?? DBNull.Value);
             command.Parameters.AddWithValue("MenuIndex", Convert.ToInt16(menuIndex));
             command.Parameters.AddWithValue("Parent", Convert.ToDecimal(parentId));
             command.Parameters.AddWithValue("Id", Convert.ToDecimal(id));
