@@ -288,12 +288,6 @@ namespace VellaNo.Presentation.Windows.Reports
                                 currentUserReportMasterList,
                                 GlobalRepository.Mode.Save);
 
-                            // Create a directory if it does not exist.
-                            if (!Directory.Exists(CommonParams.UserDefinedDocumentsPath))
-                            {
-                                Directory.CreateDirectory(CommonParams.UserDefinedDocumentsPath);
-                            }
-
                             // Save the file.
                             if (this.oDialogResult == DialogResult.Yes)
                             {
